@@ -29,23 +29,24 @@ namespace GarsaTor
 
                 if (reg != null)
                 {
-                    // An empty DisplayVersion skips both prompts, and installation proceeds
-                    // directly.
+                    // An empty or unreadable DisplayVersion skips both prompts, and installation
+                    // proceeds directly. Versions compare part by part.
                     string version = reg.GetValue("DisplayVersion", "").ToString();
-                    if (version.Length == 0)
+                    reg.Close();
+                    if (!Version.TryParse(version, out Version installed))
                     {
                     }
-                    else if (int.Parse(version.Replace(".", "")) == int.Parse(Application.ProductVersion.Replace(".", "")))
+                    else if (installed == new Version(Application.ProductVersion))
                     {
-                        if (new AldavelMessageBox("系统提示", "当前计算机中已安装了本产品的相同版本，你确定以修复方式重新安装？", AldavelMessageBox.MessageBoxStyle.YesNoCancel).ShowDialog() ==
-                        DialogResult.Cancel)
+                        if (new AldavelMessageBox("系统提示", "当前计算机中已安装了本产品的相同版本，你确定以修复方式重新安装？", AldavelMessageBox.MessageBoxStyle.YesNoCancel).ShowDialog() !=
+                        DialogResult.Yes)
                         { return; }
                     }
-                    else if (int.Parse(version.Replace(".", "")) > int.Parse(Application.ProductVersion.Replace(".", "")))
+                    else if (installed > new Version(Application.ProductVersion))
                     {
 
-                        if (new AldavelMessageBox("系统提示", "当前计算机中安装的产品版本高于当前安装程序的版本，你确定要使用旧版本替换新版本吗？", AldavelMessageBox.MessageBoxStyle.YesNoCancel).ShowDialog() ==
-                        DialogResult.Cancel)
+                        if (new AldavelMessageBox("系统提示", "当前计算机中安装的产品版本高于当前安装程序的版本，你确定要使用旧版本替换新版本吗？", AldavelMessageBox.MessageBoxStyle.YesNoCancel).ShowDialog() !=
+                        DialogResult.Yes)
                         { return; }
                     }
 

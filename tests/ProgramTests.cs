@@ -10,7 +10,6 @@ namespace GarsaTor.Tests
         const string Window = "AldavelInstallsForm:安装路径：";
         const string Repair = "AldavelMessageBox:当前计算机中已安装了本产品的相同版本，你确定以修复方式重新安装？";
         const string Downgrade = "AldavelMessageBox:当前计算机中安装的产品版本高于当前安装程序的版本，你确定要使用旧版本替换新版本吗？";
-        const string Error = "AldavelMessageBox:发生未知错误，程序即将退出";
 
         public ProgramTests()
         {
@@ -24,12 +23,11 @@ namespace GarsaTor.Tests
 
         [Theory]
         [InlineData(null, "取消", new[] { Window })]
-        [InlineData("", "取消", new[] { Window })]
-        [InlineData("same", "取消", new[] { Repair })]
-        [InlineData("same", "否", new[] { Repair, Window })]
-        [InlineData("99.0.0.0", "取消", new[] { Downgrade })]
-        [InlineData("99.0.0.0", "是", new[] { Downgrade, Window })]
-        [InlineData("abc", "取消", new[] { Error })]
+        [InlineData("abc", "取消", new[] { Window })]
+        [InlineData("same", "否", new[] { Repair })]
+        [InlineData("same", "是", new[] { Repair, Window })]
+        [InlineData("2.0", "否", new[] { Downgrade })]
+        [InlineData("2.0", "是", new[] { Downgrade, Window })]
         public void MainChecksTheEarlierInstallBeforeTheWindowOpens(string version, string click, string[] expected)
         {
             if (version != null)

@@ -105,7 +105,7 @@ namespace GarsaTor.Util
             Bitmap bitmap = InstallFiles.favicon.ToBitmap();
             MemoryStream ms = new MemoryStream();
             bitmap.Save(ms, ImageFormat.Bmp);
-            byte[] array_JPG = ms.GetBuffer();
+            byte[] array_JPG = ms.ToArray();
             fileByts.Add(@"favicon.ico", array_JPG);
 
             // Directory.Exists returns false for a missing folder, and CreateDirectory also
