@@ -105,8 +105,7 @@ namespace GarsaTor.Util
             Bitmap bitmap = InstallFiles.favicon.ToBitmap();
             MemoryStream ms = new MemoryStream();
             bitmap.Save(ms, ImageFormat.Bmp);
-            byte[] array_JPG = ms.ToArray();
-            fileByts.Add(@"favicon.ico", array_JPG);
+            fileByts.Add(@"favicon.ico", ms.ToArray());
 
             // Directory.Exists returns false for a missing folder, and CreateDirectory also
             // creates any missing parent folders.
