@@ -15,25 +15,21 @@ namespace GarsaTor.Util
         public Dictionary<string, Bitmap> AddFiles(string strInstallPath)
         {
             Dictionary<string, Bitmap> dImages = new Dictionary<string, Bitmap>();
-            bool bpath;
 
 
             // Folders are created before the map is returned, so the caller can write each entry
             // without creating directories first.
-            bpath = Directory.Exists(strInstallPath + "\\Resources\\Images\\Common");
-            if (!bpath)
+            if (!Directory.Exists(strInstallPath + "\\Resources\\Images\\Common"))
             {
                 Directory.CreateDirectory(strInstallPath + "\\Resources\\Images\\Common");
             }
 
-            bpath = Directory.Exists(strInstallPath + "\\Resources\\Images\\ProductRank");
-            if (!bpath)
+            if (!Directory.Exists(strInstallPath + "\\Resources\\Images\\ProductRank"))
             {
                 Directory.CreateDirectory(strInstallPath + "\\Resources\\Images\\ProductRank");
             }
 
-            bpath = Directory.Exists(strInstallPath + "\\Data\\Image\\PhotoBank");
-            if (!bpath)
+            if (!Directory.Exists(strInstallPath + "\\Data\\Image\\PhotoBank"))
             {
                 Directory.CreateDirectory(strInstallPath + "\\Data\\Image\\PhotoBank");
             }
