@@ -329,7 +329,7 @@ namespace GarsaTor.Util
                     // never exceeds what the builder can hold.
                     StringBuilder sb = new StringBuilder(MAX_PATH, MAX_PATH);
                     Marshal.ThrowExceptionForHR(_link.GetPath(sb, sb.MaxCapacity, ref wfd,
-                        (uint)NativeClasses.SLGP_UNCPRIORITY));
+                        NativeClasses.SLGP_UNCPRIORITY));
                     return sb.ToString();
                 }
                 set
@@ -462,8 +462,7 @@ namespace GarsaTor.Util
             {
                 // Passing true for fRemember makes fileName the link's current file. An existing
                 // file at that path is overwritten, and a failure throws via the HRESULT.
-                int r = AsPersist.Save(fileName, true);
-                Marshal.ThrowExceptionForHR(r);
+                Marshal.ThrowExceptionForHR(AsPersist.Save(fileName, true));
             }
 
             /// <summary>
@@ -474,8 +473,7 @@ namespace GarsaTor.Util
             {
                 // Opens the link read-only. The target and properties can then be read through the
                 // getters above.
-                int r = AsPersist.Load(fileName, (uint)NativeClasses.STGM_ACCESS.STGM_READ);
-                Marshal.ThrowExceptionForHR(r);
+                Marshal.ThrowExceptionForHR(AsPersist.Load(fileName, (uint)NativeClasses.STGM_ACCESS.STGM_READ));
             }
         }
     }
